@@ -16,6 +16,7 @@ public static class Program
 		Scenes.android = args.Contains("android");
 		Scene.builder = Scenes.Build;
 		Scene.Load(0);
+		Scene.Frame();
 		Console.WriteLine(Show());
 		string line;
 		while (!Application.quitting && (line = Console.ReadLine()) != null)
@@ -60,10 +61,11 @@ public static class Program
 	public static void Send(string name, string message, string other)
 	{
 		var touched = Find(other);
-		Find(name).SendMessage(message, message.StartsWith("OnCollision") ? new Collision2D(touched) : touched.collider2D);
+		if (Find(name) == null || touched == null) Console.WriteLine("no active object called " + (touched == null ? other : name));
+		else Find(name).SendMessage(message, message.StartsWith("OnCollision") ? new Collision2D(touched) : touched.collider2D);
 	}
 
-	/// <summary>The loaded level, each active object with its position and shown text, and the live clouds counted.</summary>
+	/// <summary>The loaded level, each active object with its position and shown text, and the live clouds counted, with the x of those that swing.</summary>
 	public static string Show()
 	{
 		var lines = new List<string> { "level " + Application.loadedLevel };
@@ -74,7 +76,9 @@ public static class Program
 			lines.Add(string.Format("  {0} ({1:0.##}, {2:0.##})", shown.name, place.x, place.y)
 				+ (text != null && text.enabled ? " \"" + text.text.Replace("\n", " ") + "\"" : ""));
 		}
-		lines.Add("  clouds: " + GameObject.FindGameObjectsWithTag("Bulut").Length);
+		var clouds = GameObject.FindGameObjectsWithTag("Bulut");
+		var swinging = clouds.Select(c => c.GetComponent<movedbulut>()).Where(m => m != null && m.isTetik);
+		lines.Add("  clouds: " + clouds.Length + string.Concat(swinging.Select(m => string.Format(", one swinging at x {0:0.##}", m.transform.position.x))));
 		return string.Join(Environment.NewLine, lines);
 	}
 }
