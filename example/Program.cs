@@ -50,8 +50,7 @@ public static class Program
 	public static void Click(float x, float y)
 	{
 		var clicked = Scene.objects
-			.Where(o => o.active && o.collider2D != null && o.GetComponent<MonoBehaviour>() != null)
-			.Where(o => o.GetComponent<MonoBehaviour>().GetType().GetMethod("OnMouseDown") != null)
+			.Where(o => o.active && o.collider2D != null && o.GetComponent<MonoBehaviour>()?.GetType().GetMethod("OnMouseDown") != null)
 			.OrderBy(o => Math.Pow(o.transform.position.x - x, 2) + Math.Pow(o.transform.position.y - y, 2))
 			.FirstOrDefault();
 		if (clicked != null) clicked.SendMessage("OnMouseDown");
@@ -60,9 +59,10 @@ public static class Program
 	/// <summary>A physics message to the object called name, about the object called other.</summary>
 	public static void Send(string name, string message, string other)
 	{
+		var receiver = Find(name);
 		var touched = Find(other);
-		if (Find(name) == null || touched == null) Console.WriteLine("no active object called " + (touched == null ? other : name));
-		else Find(name).SendMessage(message, message.StartsWith("OnCollision") ? new Collision2D(touched) : touched.collider2D);
+		if (receiver == null || touched == null) Console.WriteLine("no active object called " + (touched == null ? other : name));
+		else receiver.SendMessage(message, message.StartsWith("OnCollision") ? new Collision2D(touched) : touched.collider2D);
 	}
 
 	/// <summary>The loaded level, each active object with its position and shown text, and the live clouds counted, with the x of those that swing.</summary>
