@@ -34,19 +34,17 @@ public class AndroidPlayer : MonoBehaviour {
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x,0)*400*Time.deltaTime);	
 			
 			
-		var a= 180;
-		var b = transform.rotation;
+		var turnedRotation = transform.rotation;
         // Writes the quaternion's y component directly, not an Euler angle; line 44 overwrites it
         // in the same frame.
-        b.y = a;
-        transform.rotation = b;	
+        turnedRotation.y = 180;
+        transform.rotation = turnedRotation;	
 			
 		anim.SetBool("Kosma",true);
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x,0)*400);
-		var c = 0;
-		var d = transform.rotation;
-        d.y = c;
-        transform.rotation = d;
+		var forwardRotation = transform.rotation;
+        forwardRotation.y = 0;
+        transform.rotation = forwardRotation;
 
 		if(Input.acceleration.x< 1 && Input.acceleration.x>-1 )anim.SetBool("Bekleme",true);
 		if(yerdemi == false) anim.SetTrigger("Ziplama");

@@ -111,7 +111,7 @@ public class Kamera : MonoBehaviour {
 	}
 	
 	public virtual void Update ( ){
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		if(firsttime==true){
 			// Seeds five clouds on the first frame only.
@@ -137,10 +137,9 @@ public class Kamera : MonoBehaviour {
 			defaulty = defaulty + ikibulutarasimesafe;
 			
 			
-			var b= TakipEdilecek.transform.position.y;
-			var c= transform.position;
-			c.y=b;
-			transform.position=c;
+			var position= transform.position;
+			position.y=TakipEdilecek.position.y;
+			transform.position=position;
 			
 			
 			

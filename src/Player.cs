@@ -36,7 +36,7 @@ public class Player : MonoBehaviour {
 		
 		// Keeps the screen awake while playing with tilt only, since there are no touches to reset
 		// the sleep timer.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		// Once the camera reports death, audio is muted and time is frozen every frame until the
 		// level reloads.
@@ -62,10 +62,9 @@ public class Player : MonoBehaviour {
 		// Both tilt pushes run each frame; localScale.x ends at 0.2, so the sprite always faces
 		// right after this method.
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x*30000*Time.deltaTime,0));
-		var a= -0.2f;
-		var b = transform.localScale;
-        b.x = a;
-        transform.localScale = b;
+		var leftScale = transform.localScale;
+        leftScale.x = -0.2f;
+        transform.localScale = leftScale;
 		
 		
 		
@@ -75,10 +74,9 @@ public class Player : MonoBehaviour {
 		
 		
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x*30000*Time.deltaTime,0));
-		var c = 0.2f;
-		var d = transform.localScale;
-        d.x = c;
-        transform.localScale = d;
+		var rightScale = transform.localScale;
+        rightScale.x = 0.2f;
+        transform.localScale = rightScale;
 		
 		
 		sagaisinlan();
@@ -89,19 +87,17 @@ public class Player : MonoBehaviour {
 		// Horizontal wraparound: past 50 moves to -41 and below -41 moves to 50, so the field is
 		// about 91 units wide.
 		if(transform.position.x > 50){
-			var a = -41;
-			var b = transform.position;
-			b.x = a;
-			transform.position=b;
+			var position = transform.position;
+			position.x = -41;
+			transform.position=position;
 		}
 	}
 	
 	public  virtual void solaisinlan(){
 		if(transform.position.x < -41){
-			var a = 50;
-			var b= transform.position;
-			b.x=a;
-			transform.position=b;
+			var position= transform.position;
+			position.x=50;
+			transform.position=position;
 		}
 	}
 	
@@ -110,15 +106,13 @@ public class Player : MonoBehaviour {
 		if(Input.GetKey(KeyCode.D)) {
 			anim.SetBool("Kosma",true);
 			
-			var a= transform.position.x+hiz * Time.deltaTime;
-			var b= transform.position;
-			b.x=a;
-			transform.position=b;
+			var position= transform.position;
+			position.x+=hiz * Time.deltaTime;
+			transform.position=position;
 			
-			var c= 0.2f;
-			var d = transform.localScale;
-        	d.x = c;
-        	transform.localScale = d;
+			var scale = transform.localScale;
+        	scale.x = 0.2f;
+        	transform.localScale = scale;
 			sagaisinlan();
 		}
 		if(Input.GetKeyUp(KeyCode.D) || yerdemi==false )anim.SetBool("Kosma",false);
@@ -128,14 +122,12 @@ public class Player : MonoBehaviour {
 			
 			
 			
-			var a= transform.position.x-hiz * Time.deltaTime;
-			var b= transform.position;
-			b.x=a;
-			transform.position=b;
-			var c= -0.2f;
-			var d = transform.localScale;
-        	d.x = c;
-        	transform.localScale = d;
+			var position= transform.position;
+			position.x-=hiz * Time.deltaTime;
+			transform.position=position;
+			var scale = transform.localScale;
+        	scale.x = -0.2f;
+        	transform.localScale = scale;
 			
 			solaisinlan();
 		}

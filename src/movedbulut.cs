@@ -23,10 +23,9 @@ public class movedbulut: MonoBehaviour {
 		if(isTetik==true){
 			if (isPozitif ==true){
 				// Step is 0.5 per frame, not per second, so the speed depends on the frame rate.
-				var a= pozisyon.transform.position.x + 0.5f;
-				var b= pozisyon.transform.position;
-				b.x=a;
-				pozisyon.transform.position=b;
+				var position= pozisyon.transform.position;
+				position.x+=0.5f;
+				pozisyon.transform.position=position;
 				
 				if (pozisyon.transform.position.x>=33)
 					isPozitif=false;
@@ -34,10 +33,9 @@ public class movedbulut: MonoBehaviour {
 			
 			// Not an else: on the frame the cloud reaches 33 it turns and steps back at once.
 			if(!isPozitif){
-				var c= pozisyon.transform.position.x -0.5f;
-				var d= pozisyon.transform.position;
-				d.x=c;
-				pozisyon.transform.position=d;
+				var position= pozisyon.transform.position;
+				position.x-=0.5f;
+				pozisyon.transform.position=position;
 				
 				if (pozisyon.transform.position.x<=-33)
 					isPozitif=true;
