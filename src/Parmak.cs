@@ -7,8 +7,8 @@ using UnityEngine;
 public class Parmak : MonoBehaviour {
 	public virtual void Update(){
 		
-		foreach(Touch ua in Input.touches) 
-			if(ua.phase == TouchPhase.Began ) {
+		foreach(Touch touch in Input.touches) 
+			if(touch.phase == TouchPhase.Began ) {
 			transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,0));
 		}
 	}

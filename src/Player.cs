@@ -49,8 +49,8 @@ public class Player : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape))
 			Application.Quit();
 		
-		foreach( Touch ua in Input.touches) 
-			if(ua.phase == TouchPhase.Began && yerdemi==true ) {
+		foreach( Touch touch in Input.touches) 
+			if(touch.phase == TouchPhase.Began && yerdemi==true ) {
 			anim.SetTrigger("Ziplama");
 			anim.SetBool("Inme",false);
 			}

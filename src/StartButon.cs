@@ -8,8 +8,8 @@ public class StartButon : MonoBehaviour {
 	
 	public virtual void OnTriggerEnter2D(Collider2D col){
 		if(col.gameObject.tag == "Parmak") {
-			foreach(Touch ua in Input.touches) 
-				if(ua.phase == TouchPhase.Began ) {
+			foreach(Touch touch in Input.touches) 
+				if(touch.phase == TouchPhase.Began ) {
 				Application.LoadLevel(1);
 			}
 			
@@ -19,8 +19,8 @@ public class StartButon : MonoBehaviour {
 	public virtual void OnTriggerStay2D(Collider2D col){
 		if(col.gameObject.tag == "Parmak") {
 			
-			foreach(Touch ua in Input.touches) 
-				if(ua.phase == TouchPhase.Began ) {
+			foreach(Touch touch in Input.touches) 
+				if(touch.phase == TouchPhase.Began ) {
 				Application.LoadLevel(1);
 			}
 			
@@ -29,8 +29,8 @@ public class StartButon : MonoBehaviour {
 	
 	public virtual void OnCollisionEnter2D(Collision2D col){
 		if(col.gameObject.tag == "Parmak") {
-			foreach(Touch ua in Input.touches) 
-				if(ua.phase == TouchPhase.Began ) {
+			foreach(Touch touch in Input.touches) 
+				if(touch.phase == TouchPhase.Began ) {
 				Application.LoadLevel(1);
 			}
 		}
