@@ -125,11 +125,10 @@ public class powerupscrpt : MonoBehaviour
 	{
 
 
-		bool boolglob = true;
 		if (c1 == false) {
 			cPrice = 15000;
 			cText.text = cPrice.ToString ();
-		} else if (c1 == boolglob && c2 == false) {
+		} else if (c1 == true && c2 == false) {
 			cPrice = 30000;
 			cText.text = cPrice.ToString ();
 		} else {
@@ -142,7 +141,7 @@ public class powerupscrpt : MonoBehaviour
 		if (s1 == false) {
 			sPrice = 10000;
 			sText.text = sPrice.ToString ();	
-		} else if (s1 == boolglob && s2 == false) {
+		} else if (s1 == true && s2 == false) {
 			sPrice = 15000;
 			sText.text = sPrice.ToString ();
 		} else {
@@ -156,7 +155,7 @@ public class powerupscrpt : MonoBehaviour
 		if (b1 == false) {
 			bPrice = 20000;
 			bText.text = bPrice.ToString ();	
-		} else if (b1 == boolglob && b2 == false) {
+		} else if (b1 == true && b2 == false) {
 			bPrice = 30000;
 			bText.text = bPrice.ToString ();
 		} else {
@@ -170,7 +169,7 @@ public class powerupscrpt : MonoBehaviour
 		if (m1 == false) {
 			mPrice = 30000;
 			mText.text = mPrice.ToString ();	
-		} else if (m1 == boolglob && m2 == false) {
+		} else if (m1 == true && m2 == false) {
 			mPrice = 45000;
 			mText.text = mPrice.ToString ();
 		} else {
@@ -186,23 +185,22 @@ public class powerupscrpt : MonoBehaviour
 	/// </summary>
 	public virtual void  Bulutlar ()
 	{
-		bool boolglob = true;
 
-		if (c1 == boolglob)
+		if (c1 == true)
 			Instantiate (aktif, new Vector3 (-0.6f, 2.12f, 0), Quaternion.identity);
 		else if (c1 == false && memoryrp < 15000)
 			Instantiate (pasif, new Vector3 (-0.6f, 2.12f, 0), Quaternion.identity);
 		else if (c1 == false && memoryrp >= 15000)
 			Instantiate (notr, new Vector3 (-0.6f, 2.12f, 0), Quaternion.identity);
 
-		if (c2 == boolglob)
+		if (c2 == true)
 			Instantiate (aktif, new Vector3 (0.3f, 2.12f, 0), Quaternion.identity);
 		else if (c1 == false || memoryrp < 30000)
 			Instantiate (pasif, new Vector3 (0.3f, 2.12f, 0), Quaternion.identity);
 		else if (c2 == false && memoryrp >= 30000)
 			Instantiate (notr, new Vector3 (0.3f, 2.12f, 0), Quaternion.identity);
 
-		if (c3 == boolglob)
+		if (c3 == true)
 			Instantiate (aktif, new Vector3 (1.2f, 2.12f, 0), Quaternion.identity);
 		else if (c2 == false || memoryrp < 50000)
 			Instantiate (pasif, new Vector3 (1.2f, 2.12f, 0), Quaternion.identity);
@@ -212,21 +210,21 @@ public class powerupscrpt : MonoBehaviour
 
 
 
-		if (s1 == boolglob)
+		if (s1 == true)
 			Instantiate (aktif, new Vector3 (-0.6f, 1.17f, 0), Quaternion.identity);
 		else if (s1 == false && memoryrp < 10000)
 			Instantiate (pasif, new Vector3 (-0.6f, 1.17f, 0), Quaternion.identity);
 		else if (s1 == false && memoryrp >= 10000)
 			Instantiate (notr, new Vector3 (-0.6f, 1.17f, 0), Quaternion.identity);
 
-		if (s2 == boolglob)
+		if (s2 == true)
 			Instantiate (aktif, new Vector3 (0.3f, 1.17f, 0), Quaternion.identity);
 		else if (s1 == false || memoryrp < 15000)
 			Instantiate (pasif, new Vector3 (0.3f, 1.17f, 0), Quaternion.identity);
 		else if (s2 == false && memoryrp >= 15000)
 			Instantiate (notr, new Vector3 (0.3f, 1.17f, 0), Quaternion.identity);
 
-		if (s3 == boolglob)
+		if (s3 == true)
 			Instantiate (aktif, new Vector3 (1.2f, 1.17f, 0), Quaternion.identity);
 		else if (s2 == false || memoryrp < 20000)
 			Instantiate (pasif, new Vector3 (1.2f, 1.17f, 0), Quaternion.identity);
@@ -236,21 +234,21 @@ public class powerupscrpt : MonoBehaviour
 
 
 
-		if (b1 == boolglob)
+		if (b1 == true)
 			Instantiate (aktif, new Vector3 (-0.6f, 0.15f, 0), Quaternion.identity);
 		else if (b1 == false && memoryrp < 20000)
 			Instantiate (pasif, new Vector3 (-0.6f, 0.15f, 0), Quaternion.identity);
 		else if (b1 == false && memoryrp >= 20000)
 			Instantiate (notr, new Vector3 (-0.6f, 0.15f, 0), Quaternion.identity);
 
-		if (b2 == boolglob)
+		if (b2 == true)
 			Instantiate (aktif, new Vector3 (0.3f, 0.15f, 0), Quaternion.identity);
 		else if (b1 == false || memoryrp < 30000)
 			Instantiate (pasif, new Vector3 (0.3f, 0.15f, 0), Quaternion.identity);
 		else if (b2 == false && memoryrp >= 30000)
 			Instantiate (notr, new Vector3 (0.3f, 0.15f, 0), Quaternion.identity);
 
-		if (b3 == boolglob)
+		if (b3 == true)
 			Instantiate (aktif, new Vector3 (1.2f, 0.15f, 0), Quaternion.identity);
 		else if (b2 == false || memoryrp < 60000)
 			Instantiate (pasif, new Vector3 (1.2f, 0.15f, 0), Quaternion.identity);
@@ -260,21 +258,21 @@ public class powerupscrpt : MonoBehaviour
 
 
 
-		if (m1 == boolglob)
+		if (m1 == true)
 			Instantiate (aktif, new Vector3 (-0.6f, -0.87f, 0), Quaternion.identity);
 		else if (m1 == false && memoryrp < 30000)
 			Instantiate (pasif, new Vector3 (-0.6f, -0.87f, 0), Quaternion.identity);
 		else if (m1 == false && memoryrp >= 30000)
 			Instantiate (notr, new Vector3 (-0.6f, -0.87f, 0), Quaternion.identity);
 
-		if (m2 == boolglob)
+		if (m2 == true)
 			Instantiate (aktif, new Vector3 (0.3f, -0.87f, 0), Quaternion.identity);
 		else if (m1 == false || memoryrp < 45000)
 			Instantiate (pasif, new Vector3 (0.3f, -0.87f, 0), Quaternion.identity);
 		else if (m2 == false && memoryrp >= 45000)
 			Instantiate (notr, new Vector3 (0.3f, -0.87f, 0), Quaternion.identity);
 
-		if (m3 == boolglob)
+		if (m3 == true)
 			Instantiate (aktif, new Vector3 (1.2f, -0.87f, 0), Quaternion.identity);
 		else if (m2 == false || memoryrp < 50000)
 			Instantiate (pasif, new Vector3 (1.2f, -0.87f, 0), Quaternion.identity);
