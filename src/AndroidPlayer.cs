@@ -29,14 +29,14 @@ public class AndroidPlayer : MonoBehaviour {
 	
 	public  virtual void Android() {
 		anim.SetBool("Kosma",true);
-		// Tilt force is scaled by frame time here but not on line 41, so the second push
+		// Tilt force is scaled by frame time here but not in the second push below, which
 		// dominates.
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x,0)*400*Time.deltaTime);	
 			
 			
 		var turnedRotation = transform.rotation;
-        // Writes the quaternion's y component directly, not an Euler angle; line 44 overwrites it
-        // in the same frame.
+        // Writes the quaternion's y component directly, not an Euler angle; forwardRotation below
+        // overwrites it in the same frame.
         turnedRotation.y = 180;
         transform.rotation = turnedRotation;	
 			
