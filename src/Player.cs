@@ -59,12 +59,14 @@ public class Player : MonoBehaviour {
 	public  virtual void AndroidSensor(){
 		anim.SetBool("Kosma",true);
 		
-		// Both tilt pushes run each frame; localScale.x ends at 0.2, so the sprite always faces
-		// right after this method.
+		// A tilt to the left pushes and turns the sprite left, a tilt to the right right; no tilt
+		// leaves the turn the keys gave. Both wraps run every frame.
+		if(Input.acceleration.x<0){
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x*30000*Time.deltaTime,0));
 		var leftScale = transform.localScale;
         leftScale.x = -0.2f;
         transform.localScale = leftScale;
+		}
 		
 		
 		
@@ -73,10 +75,12 @@ public class Player : MonoBehaviour {
 		anim.SetBool("Kosma",true);
 		
 		
+		if(Input.acceleration.x>0){
 		rigidbody2D.AddForce(new Vector2(Input.acceleration.x*30000*Time.deltaTime,0));
 		var rightScale = transform.localScale;
         rightScale.x = 0.2f;
         transform.localScale = rightScale;
+		}
 		
 		
 		sagaisinlan();

@@ -165,8 +165,8 @@ public class JobTests
 		Input.Hold(KeyCode.A, false);
 		Input.acceleration = new Vector3(1, 0, 0);
 		Scene.Frame();
-		// Two tilt pushes of 30000 * step, over the mass, for a step.
-		Assert.Equal(2.4f, PlayerBody.velocity.x, 4);
+		// One tilt push of 30000 * step, over the mass, for a step.
+		Assert.Equal(1.2f, PlayerBody.velocity.x, 4);
 
 		Input.acceleration = new Vector3(0, 0, 0);
 		PlayerBody.velocity = Vector2.zero;
