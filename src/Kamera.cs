@@ -194,7 +194,7 @@ public class Kamera : MonoBehaviour {
 			
 			bulutlar= GameObject.FindGameObjectsWithTag("Bulut");
 			for( var c=0; c < bulutlar.Length; c++)
-				if (bulutlar != null) Destroy(GameObject.FindGameObjectWithTag("Bulut"));
+				if (bulutlar[c] != null) Destroy(bulutlar[c]);
 			GOver.enabled=true;
 			Retry.text = "Dwarf Man\n" + "\nTouch Retry ?";
 			Retry.enabled = true;
