@@ -71,11 +71,12 @@ public class Score : MonoBehaviour {
 			if (myTimer>0) {
 				hightext.enabled=true;
 				hightext.text="Hight Score";
-				myTimer -= Time.deltaTime;
 				
 			}
-			if (myTimer<=0) hightext.enabled=false;
 		}  
+		// The banner's time runs out whether or not the score still rises.
+		if (hightext.enabled) myTimer -= Time.deltaTime;
+		if (myTimer<=0) hightext.enabled=false;
 		
 		
 		
