@@ -285,12 +285,12 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public Vector2 position;
 	}
 
 	public static class Input
 	{
 		public static Vector3 acceleration;
-		public static Vector3 mousePosition;
 		public static Touch[] touches = new Touch[0];
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 
@@ -308,8 +308,7 @@ namespace UnityEngine
 		/// <summary>A touch that begins at a screen point and lasts until the end of the next frame.</summary>
 		public static void Touch(float x, float y)
 		{
-			mousePosition = new Vector3(x, y, 0);
-			touches = new[] { new Touch { phase = TouchPhase.Began } };
+			touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(x, y) } };
 		}
 
 		internal static void EndFrame()
